@@ -6,7 +6,6 @@ using Agilent.SA.AppCommon;
 using Agilent.SA.InstInterfaces;
 using Agilent.SA.Measurements;
 using Agilent.SA.Types;
-using Keysight.Ccl.Api;
 using Keysight.SA.Data;
 using System;
 using System.ComponentModel;

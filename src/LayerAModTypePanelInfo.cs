@@ -6,7 +6,6 @@ namespace Agilent.SA.ISDBT
     using Agilent.SA.AppCommon;
     using Agilent.SA.InstInterfaces;
     using Agilent.SA.Application;
-    using Agilent.SA.Cloning;
     using Agilent.SA.Measurements;
 
 
@@ -76,7 +75,7 @@ namespace Agilent.SA.ISDBT
             // bound below.
             m_QPSK.UserEnabled = false;
             // The enum values are what get stored in the bound modulation parameter.
-            m_QPSK.ButtonData = ISDBTModeParamStateFactory.enumModType.e_QPSK;
+            m_QPSK.ButtonData = ISDBTModeParamStateFactory.enumModType.QPSK;
             // Each key returns to the layer panel once a modulation is chosen.
             m_QPSK.BranchContext = SoftPanelInfo.ReturnToPrevious;
             m_QPSK.Position = 0;
@@ -86,7 +85,7 @@ namespace Agilent.SA.ISDBT
             m_QAM16.LabelText1 = m_res.GetString("QAM16LabelText1");
             m_QAM16.Name = "QAM16";
             m_QAM16.UserEnabled = false;
-            m_QAM16.ButtonData = ISDBTModeParamStateFactory.enumModType.e_QAM16;
+            m_QAM16.ButtonData = ISDBTModeParamStateFactory.enumModType.QAM16;
             m_QAM16.BranchContext = SoftPanelInfo.ReturnToPrevious;
             m_QAM16.Position = 1;
 
@@ -95,7 +94,7 @@ namespace Agilent.SA.ISDBT
             m_QAM64.LabelText1 = m_res.GetString("QAM64LabelText1");
             m_QAM64.Name = "QAM64";
             m_QAM64.UserEnabled = false;
-            m_QAM64.ButtonData = ISDBTModeParamStateFactory.enumModType.e_QAM64;
+            m_QAM64.ButtonData = ISDBTModeParamStateFactory.enumModType.QAM64;
             m_QAM64.BranchContext = SoftPanelInfo.ReturnToPrevious;
             m_QAM64.Position = 2;
 
@@ -105,7 +104,7 @@ namespace Agilent.SA.ISDBT
             // The binding is chosen once, when the panel is built, from "Radio Std" at that
             // moment; a later change of standard does not rebind it.
             if (((ISDBTModeParamStateFactory.enumRadioStd)this.m_data.SafeGet<IEnumParameter>("Radio Std").Value)
-                .Equals(ISDBTModeParamStateFactory.enumRadioStd.e_ISDB_T))
+                .Equals(ISDBTModeParamStateFactory.enumRadioStd.IsdbT))
             {
                 // The ISDB-T standard stores its value in "Layer A Mod Type".
                 oneOfNInfoList.BindParameter = (m_data.SafeGet<IEnumParameter>("Layer A Mod Type"));

@@ -6,7 +6,6 @@ namespace Agilent.SA.ISDBT
     using Agilent.SA.AppCommon;
     using Agilent.SA.InstInterfaces;
     using Agilent.SA.Application;
-    using Agilent.SA.Cloning;
     using Agilent.SA.Measurements;
 
     /// <summary>

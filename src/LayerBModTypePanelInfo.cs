@@ -88,7 +88,7 @@ namespace Agilent.SA.ISDBT
                     m_QAM64
                     });
             // Bind UseDetectorOneOfN list
-            if (((object)((Keysight.SA.Data.IDataObject)m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("Radio Std")).Value).Equals(ISDBTModeParamStateFactory.enumRadioStd.ISDBT)) //1 seg and 13 seg
+            if (((object)((Keysight.SA.Data.IDataObject)m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("Radio Std")).Value).Equals(ISDBTModeParamStateFactory.enumRadioStd.IsdbT)) //1 seg and 13 seg
             {
                 // ISDB-T covers both the 1 segment and 13 segment forms and uses the plain layer B
                 // parameter.

@@ -6,7 +6,6 @@ namespace Agilent.SA.ISDBT
     using Agilent.SA.AppCommon;
     using Agilent.SA.InstInterfaces;
     using Agilent.SA.Application;
-    using Agilent.SA.Cloning;
     using Agilent.SA.Measurements;
 
     /// <summary>
@@ -100,9 +99,9 @@ namespace Agilent.SA.ISDBT
         private void OnActiveContext(object sender, EventArgs e)
         {
             //gray out the "Layer B Mod Type" soft key if "Layer B seg num" is 13
-            if ((int)this._dataDictionary.SafeGet<IEnumParameter>("SegNumEnum").Value == (int)ISDBTModeParamStateFactory.enumSegNum.e_13seg)
+            if ((int)this._dataDictionary.SafeGet<IEnumParameter>("SegNumEnum").Value == (int)ISDBTModeParamStateFactory.enumSegNum.Seg3)
             {
-                // The key is enabled only when "SegNumEnum" equals e_13seg; any other segment
+                // The key is enabled only when "SegNumEnum" equals Seg3; any other segment
                 // count value disables it.
                 this.m_LayerBModType.Enabled = true;
             }

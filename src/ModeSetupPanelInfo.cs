@@ -6,7 +6,6 @@ namespace Agilent.SA.ISDBT
     using Agilent.SA.AppCommon;
     using Agilent.SA.InstInterfaces;
     using Agilent.SA.Application;
-    using Agilent.SA.Cloning;
     using Agilent.SA.Measurements;
 
 
@@ -101,7 +100,7 @@ namespace Agilent.SA.ISDBT
         {
             //Radio BW can only be changed when Radio Std is ISDB-T
             if (((ISDBTModeParamStateFactory.enumRadioStd)this._dataDictionary.SafeGet<IEnumParameter>("Radio Std").Value)
-                .Equals(ISDBTModeParamStateFactory.enumRadioStd.e_ISDB_T))
+                .Equals(ISDBTModeParamStateFactory.enumRadioStd.IsdbT))
             {
                 // The bandwidth key is enabled only for the ISDB-T radio standard.
                 this.m_RadioBW.Enabled = true;

@@ -132,7 +132,7 @@ namespace Agilent.SA.ISDBT
         {
             // Checked on each activation so a change of standard takes effect; ISDB-T covers 1
             // segment and 13 segment.
-            if (((object)((Keysight.SA.Data.IDataObject)_dataDictionary.SafeGet<Keysight.SA.Data.IEnumParameter>("Radio Std")).Value).Equals(ISDBTModeParamStateFactory.enumRadioStd.ISDBT)) //1 seg and 13 seg
+            if (((object)((Keysight.SA.Data.IDataObject)_dataDictionary.SafeGet<Keysight.SA.Data.IEnumParameter>("Radio Std")).Value).Equals(ISDBTModeParamStateFactory.enumRadioStd.IsdbT)) //1 seg and 13 seg
             {
                 m_BW6.Enabled = true;
                 m_BW7.Enabled = true;
