@@ -197,7 +197,7 @@ namespace Agilent.SA.AppCommon
                 }
             }
 
-            m_activeLabel.Text = m_active == null ? "" : m_active.Key.LabelText1 + " " + m_active.Key.LabelText2 + ": " + m_active.Key.SelectedDataParameter.Value;
+            m_activeLabel.Text = m_active == null ? "" : (m_active.Key.LabelText1 + " " + m_active.Key.LabelText2).Trim() + ": " + m_active.Key.SelectedDataParameter.Value;
             ResumeLayout();
         }
 
