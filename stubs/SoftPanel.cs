@@ -116,12 +116,10 @@ namespace Agilent.SA.AppCommon
             }
             else
             {
-                foreach (OneOfNInfoList list in m_current.OneOfNInfoListCollection)
+                OneOfNInfoList list = ListOf(key);
+                if (list != null)
                 {
-                    if (Array.IndexOf(list.Keys, key) >= 0)
-                    {
-                        list.BindParameter.Value = key.ButtonData;
-                    }
+                    list.BindParameter.Value = key.ButtonData;
                 }
 
                 key.Press();
@@ -203,15 +201,16 @@ namespace Agilent.SA.AppCommon
 
         private bool IsSelected(SoftKeyInfo key)
         {
-            foreach (OneOfNInfoList list in m_current.OneOfNInfoListCollection)
-            {
-                if (Array.IndexOf(list.Keys, key) >= 0 && key.SelectedKeyState && Equals(list.BindParameter.Value, key.ButtonData))
-                {
-                    return true;
-                }
-            }
+            OneOfNInfoList list = ListOf(key);
+            return list != null && key.SelectedKeyState && Equals(list.BindParameter.Value, key.ButtonData);
+        }
 
-            return false;
+        /// <summary>
+        /// The shown panel's one-of-N list that holds the key, or null.
+        /// </summary>
+        private OneOfNInfoList ListOf(SoftKeyInfo key)
+        {
+            return m_current.OneOfNInfoListCollection.Find(list => Array.IndexOf(list.Keys, key) >= 0);
         }
     }
 }
