@@ -41,6 +41,7 @@ namespace Agilent.SA.Measurements
         /// <summary>
         /// Adds the mode parameters with their defaults. ISDB-T: Layer A holds 1 to 13 segments
         /// (1 while partial reception is on), Layer B at most what A leaves, Layer C the rest.
+        /// A change of Layer A keeps Layer C where it fits and gives Layer B what is left.
         /// ISDB-Tsb: Layer A is 1 segment, Layer B 0 with Seg1 and 2 with Seg3.
         /// </summary>
         public static void CreateParameters(DataDictionary data)
@@ -54,11 +55,16 @@ namespace Agilent.SA.Measurements
             IntParameter layerA = new IntParameter(1, 1, TotalSegments);
             IntParameter layerB = new IntParameter(12, 0, TotalSegments);
             IntParameter layerC = new IntParameter(0, 0, TotalSegments);
-            EventHandler segmentRule = delegate
+            EventHandler segmentRule = delegate(object sender, EventArgs e)
             {
                 if (partialReception.Value)
                 {
                     layerA.Value = 1;
+                }
+
+                if (sender != layerB)
+                {
+                    layerB.Value = Math.Max(0, TotalSegments - layerA.Value - layerC.Value);
                 }
 
                 if (layerB.Value > TotalSegments - layerA.Value)

@@ -41,7 +41,7 @@ namespace ISDBT.Tests
                 Assert.Equal(new[] { "Layer A\n[5 Seg,16QAM]", "Layer B\n[8 Seg,64QAM]" }, new[] { keys.Column[2], keys.Column[3] });
 
                 keys.Press("Partial Reception", "Layer A");
-                Assert.Equal(new object[] { 1, 8, 4 }, new[] { keys.Value("Layer A Segment Count"), keys.Value("Layer B Segment Count"), keys.Value("Layer C Segment Count") });
+                Assert.Equal(new object[] { 1, 12, 0 }, new[] { keys.Value("Layer A Segment Count"), keys.Value("Layer B Segment Count"), keys.Value("Layer C Segment Count") });
                 Assert.True(keys.Greyed("Segment Count"));
                 Assert.Equal("", keys.ActiveFunction);
             }
@@ -56,6 +56,10 @@ namespace ISDBT.Tests
                 Assert.Equal(new object[] { 13, 0, 0 }, new[] { keys.Value("Layer A Segment Count"), keys.Value("Layer B Segment Count"), keys.Value("Layer C Segment Count") });
                 keys.Press("Back");
                 Assert.True(keys.Greyed("Layer B") && keys.Greyed("Layer C"));
+
+                keys.Press("Layer A").Type("3").Press("Back");
+                Assert.Equal(new object[] { 3, 10, 0 }, new[] { keys.Value("Layer A Segment Count"), keys.Value("Layer B Segment Count"), keys.Value("Layer C Segment Count") });
+                Assert.False(keys.Greyed("Layer B"));
             }
         }
 
