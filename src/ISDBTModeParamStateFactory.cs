@@ -66,8 +66,7 @@ namespace Agilent.SA.Measurements
                 {
                     layerB.Value = Math.Max(0, TotalSegments - layerA.Value - layerC.Value);
                 }
-
-                if (layerB.Value > TotalSegments - layerA.Value)
+                else if (layerB.Value > TotalSegments - layerA.Value)
                 {
                     layerB.Value = TotalSegments - layerA.Value;
                 }
