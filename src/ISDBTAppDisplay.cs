@@ -200,8 +200,9 @@ namespace Agilent.SA.ISDBT
                 // but still raises DisabledClick, which posts the settings conflict message.
                 panel.AmpCorSelectBtn.Enabled = false;
                 panel.AmpCorSelectBtn.KeyState = SoftKeyStates.Disabled;
-                // This handler is attached each time the panel becomes the active context while
-                // channel power is current, so repeated activations add OnCorrDisabledClick again.
+                // The panel becomes the active context again and again, so the handler is taken
+                // off before it is attached and a click posts the message once.
+                panel.AmpCorSelectBtn.DisabledClick -= new EventHandler(OnCorrDisabledClick);
                 panel.AmpCorSelectBtn.DisabledClick += new EventHandler(OnCorrDisabledClick);
             }
         }
@@ -216,6 +217,7 @@ namespace Agilent.SA.ISDBT
                 panel.AmpCorSelectBtn.UserEnabled = true;
                 panel.AmpCorSelectBtn.Enabled = false;
                 panel.AmpCorSelectBtn.KeyState = SoftKeyStates.Disabled;
+                panel.AmpCorSelectBtn.DisabledClick -= new EventHandler(OnCorrDisabledClick);
                 panel.AmpCorSelectBtn.DisabledClick += new EventHandler(OnCorrDisabledClick);
                 // Unlike export, import also clears the selected state, so a correction selection
                 // made earlier does not stay highlighted while the key is disabled.

@@ -86,6 +86,7 @@ namespace Agilent.SA.ISDBT
 
 
             // add the controls
+            this.Add(this.m_LayerASegCount);
             this.Add(this.m_LayerAModType);
             // The title key is the same one LayerAPanelInfo uses.
             this.Title = m_res.GetString("LayerATitle");

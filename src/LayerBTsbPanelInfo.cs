@@ -83,6 +83,7 @@ namespace Agilent.SA.ISDBT
 
 
             // add the controls
+            this.Add(this.m_LayerBSegCount);
             this.Add(this.m_LayerBModType);
             this.Title = m_res.GetString("LayerBTitle");
             // The handler reruns the enable check each time the panel becomes active, so it picks

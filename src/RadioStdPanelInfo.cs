@@ -69,7 +69,7 @@ namespace Agilent.SA.ISDBT
 
             m_isdbt_mm.ButtonStyle = ImmediateActionStyle.Normal;
             m_isdbt_mm.LabelText1 = resManager.GetString("ISDBTmmLabelText1");
-            m_isdbt_mm.Name = "ISDB-Tsb";
+            m_isdbt_mm.Name = "ISDB-Tmm";
             m_isdbt_mm.UserEnabled = false;
             m_isdbt_mm.ButtonData = Agilent.SA.Measurements.ISDBTModeParamStateFactory.enumRadioStd.IsdbTmm;
             m_isdbt_mm.Position = 2;

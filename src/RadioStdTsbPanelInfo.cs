@@ -26,10 +26,6 @@ namespace Agilent.SA.ISDBT
 
         //Data Source Bindings
         private Keysight.SA.Data.IIntParameter m_LayerASegCount;
-        /// <summary>
-        /// Segment counts are only read when the labels are built; changes to them alone do not
-        /// refresh the labels.
-        /// </summary>
         private Keysight.SA.Data.IIntParameter m_LayerBSegCount;
         private Keysight.SA.Data.IEnumParameter m_LayerAModType;           //DataSource
         private Keysight.SA.Data.IEnumParameter m_LayerBModType;           //DataSource
@@ -118,6 +114,8 @@ namespace Agilent.SA.ISDBT
         {
             base.ConnectEvents();
             //Change ModType indirect text when it changes
+            m_LayerASegCount.ValueChanged += OnLayerSegCountorModTypeValueChanged;
+            m_LayerBSegCount.ValueChanged += OnLayerSegCountorModTypeValueChanged;
             m_LayerAModType.ValueChanged += OnLayerSegCountorModTypeValueChanged;
             m_LayerBModType.ValueChanged += OnLayerSegCountorModTypeValueChanged;
 
@@ -136,6 +134,8 @@ namespace Agilent.SA.ISDBT
         protected override void DisconnectEvents()
         {
             base.DisconnectEvents();
+            m_LayerASegCount.ValueChanged -= OnLayerSegCountorModTypeValueChanged;
+            m_LayerBSegCount.ValueChanged -= OnLayerSegCountorModTypeValueChanged;
             m_LayerAModType.ValueChanged -= OnLayerSegCountorModTypeValueChanged;
             m_LayerBModType.ValueChanged -= OnLayerSegCountorModTypeValueChanged;
         }

@@ -110,7 +110,9 @@ namespace ISDBT.Tests
                 Assert.Equal("Layer B\n[2 Seg,QPSK]", keys.Column[3]);
                 Assert.False(keys.Greyed("Layer B"));
 
-                keys.Press("Layer A", "Mod Type", "64QAM", "Back", "Layer B", "Mod Type", "16QAM", "Back");
+                keys.Press("Layer A");
+                Assert.Equal(new[] { "Layer A", "Segment Count\n1", "Mod Type\nQPSK", "Back" }, keys.Column);
+                keys.Press("Mod Type", "64QAM", "Back", "Layer B", "Mod Type", "16QAM", "Back");
                 Assert.Equal(new object[] { ModType.QAM64, ModType.QPSK, ModType.QAM16 }, new[] { keys.Value("Layer A Mod Type Tsb"), keys.Value("Layer A Mod Type"), keys.Value("Layer B Mod Type Tsb") });
                 Assert.Equal(new[] { "Layer A\n[1 Seg,64QAM]", "Layer B\n[2 Seg,16QAM]" }, new[] { keys.Column[2], keys.Column[3] });
 
