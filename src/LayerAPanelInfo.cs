@@ -88,8 +88,8 @@ namespace Agilent.SA.ISDBT
             this.ActiveContext = new EventHandler(this.OnActiveContext);
 
             // At build time the segment count becomes the active function only when partial
-            // reception is off; the cast reads the boolean value.
-            if ((this.m_LayerASegCount != null) && (!((IParameter<bool>)this.m_data.SafeGet<IBooleanParameter>("PartialReception")).Value))
+            // reception is off.
+            if ((this.m_LayerASegCount != null) && (!this.m_data.SafeGet<IBooleanParameter>("PartialReception").Value))
             {
                 this.ActiveFunction = this.m_LayerASegCount;
             }
@@ -104,19 +104,19 @@ namespace Agilent.SA.ISDBT
         {
             // With partial reception on, the segment count is locked and no active function
             // remains.
-            if (((IParameter<bool>)this.m_data.SafeGet<IBooleanParameter>("PartialReception")).Value)
+            if (this.m_data.SafeGet<IBooleanParameter>("PartialReception").Value)
             {
                 // Disabling the key alone is not enough; the active function must also be cleared,
                 // or it would still take input.
                 this.m_LayerASegCount.Enabled = false;
-                ((SoftPanel)this.SoftPanel).CurrentActiveFunction = null;
+                this.SoftPanel.CurrentActiveFunction = null;
             }
             else
             {
                 // With partial reception off, the segment count is enabled again and becomes the
                 // active function.
                 this.m_LayerASegCount.Enabled = true;
-                ((SoftPanel)this.SoftPanel).CurrentActiveFunction = this.m_LayerASegCount.SoftKey as ActiveFunctionButton;
+                this.SoftPanel.CurrentActiveFunction = this.m_LayerASegCount.SoftKey as ActiveFunctionButton;
             }
         }
     }

@@ -50,9 +50,9 @@ namespace Agilent.SA.ISDBT
             this.m_QPSK.Name = "QPSK";
             // The key is not user enabled; whether it can be pressed rests on state set elsewhere.
             this.m_QPSK.UserEnabled = false;
-            ((IOneOfNSelectionInfo)this.m_QPSK).ButtonData = ISDBTModeParamStateFactory.enumModType.QPSK;
+            this.m_QPSK.ButtonData = ISDBTModeParamStateFactory.enumModType.QPSK;
             // Branch to Previous
-            ((IBranchInfo)this.m_QPSK).BranchContext = SoftPanelInfo.ReturnToPrevious;
+            this.m_QPSK.BranchContext = SoftPanelInfo.ReturnToPrevious;
             this.m_QPSK.Position = 0;
 
             //
@@ -62,9 +62,9 @@ namespace Agilent.SA.ISDBT
             this.m_QAM16.LabelText1 = m_res.GetString("QAM16LabelText1");
             this.m_QAM16.Name = "QAM16";
             this.m_QAM16.UserEnabled = false;
-            ((IOneOfNSelectionInfo)this.m_QAM16).ButtonData = ISDBTModeParamStateFactory.enumModType.QAM16;
+            this.m_QAM16.ButtonData = ISDBTModeParamStateFactory.enumModType.QAM16;
             // Branch to Previous
-            ((IBranchInfo)this.m_QAM16).BranchContext = SoftPanelInfo.ReturnToPrevious;
+            this.m_QAM16.BranchContext = SoftPanelInfo.ReturnToPrevious;
             this.m_QAM16.Position = 1;
 
 			//
@@ -74,9 +74,9 @@ namespace Agilent.SA.ISDBT
             this.m_QAM64.LabelText1 = m_res.GetString("QAM64LabelText1");
             this.m_QAM64.Name = "QAM64";
             this.m_QAM64.UserEnabled = false;
-            ((IOneOfNSelectionInfo)this.m_QAM64).ButtonData = ISDBTModeParamStateFactory.enumModType.QAM64;
+            this.m_QAM64.ButtonData = ISDBTModeParamStateFactory.enumModType.QAM64;
             // Branch to Previous
-            ((IBranchInfo)this.m_QAM64).BranchContext = SoftPanelInfo.ReturnToPrevious;
+            this.m_QAM64.BranchContext = SoftPanelInfo.ReturnToPrevious;
             this.m_QAM64.Position = 2;
 
 			// Grouping the three keys makes the highlighted key follow the bound enum value, so
@@ -88,7 +88,7 @@ namespace Agilent.SA.ISDBT
                     m_QAM64
                     });
             // Bind UseDetectorOneOfN list
-            if (((object)((Keysight.SA.Data.IDataObject)m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("Radio Std")).Value).Equals(ISDBTModeParamStateFactory.enumRadioStd.IsdbT)) //1 seg and 13 seg
+            if (m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("Radio Std").Value.Equals(ISDBTModeParamStateFactory.enumRadioStd.IsdbT)) //1 seg and 13 seg
             {
                 // ISDB-T covers both the 1 segment and 13 segment forms and uses the plain layer B
                 // parameter.

@@ -50,9 +50,9 @@ namespace Agilent.SA.ISDBT
             this.m_QPSK.Name = "QPSK";
             // User enabled is set to false; availability comes from state set elsewhere.
             this.m_QPSK.UserEnabled = false;
-            ((IOneOfNSelectionInfo)this.m_QPSK).ButtonData = ISDBTModeParamStateFactory.enumModType.QPSK;
+            this.m_QPSK.ButtonData = ISDBTModeParamStateFactory.enumModType.QPSK;
             // Branch to Previous
-            ((IBranchInfo)this.m_QPSK).BranchContext = SoftPanelInfo.ReturnToPrevious;
+            this.m_QPSK.BranchContext = SoftPanelInfo.ReturnToPrevious;
             this.m_QPSK.Position = 0;
 
             //
@@ -62,9 +62,9 @@ namespace Agilent.SA.ISDBT
             this.m_QAM16.LabelText1 = m_res.GetString("QAM16LabelText1");
             this.m_QAM16.Name = "QAM16";
             this.m_QAM16.UserEnabled = false;
-            ((IOneOfNSelectionInfo)this.m_QAM16).ButtonData = ISDBTModeParamStateFactory.enumModType.QAM16;
+            this.m_QAM16.ButtonData = ISDBTModeParamStateFactory.enumModType.QAM16;
             // Branch to Previous
-            ((IBranchInfo)this.m_QAM16).BranchContext = SoftPanelInfo.ReturnToPrevious;
+            this.m_QAM16.BranchContext = SoftPanelInfo.ReturnToPrevious;
             this.m_QAM16.Position = 1;
 
             //
@@ -74,9 +74,9 @@ namespace Agilent.SA.ISDBT
             this.m_QAM64.LabelText1 = m_res.GetString("QAM64LabelText1");
             this.m_QAM64.Name = "QAM64";
             this.m_QAM64.UserEnabled = false;
-            ((IOneOfNSelectionInfo)this.m_QAM64).ButtonData = ISDBTModeParamStateFactory.enumModType.QAM64;
+            this.m_QAM64.ButtonData = ISDBTModeParamStateFactory.enumModType.QAM64;
             // Branch to Previous
-            ((IBranchInfo)this.m_QAM64).BranchContext = SoftPanelInfo.ReturnToPrevious;
+            this.m_QAM64.BranchContext = SoftPanelInfo.ReturnToPrevious;
             this.m_QAM64.Position = 2;
 
 			// Grouping the keys ties the highlighted key to the enum value so only one is selected

@@ -53,7 +53,7 @@ namespace Agilent.SA.ISDBT
             this.m_BW6.LabelText1 = resources.GetString( "BW6MHzLabelText1" );
             this.m_BW6.Name = "6MHz";
             this.m_BW6.UserEnabled = true;
-            ( ( IOneOfNSelectionInfo ) this.m_BW6 ).ButtonData = ISDBTModeParamStateFactory.enumRadioBW.BW_6_MHz;
+            this.m_BW6.ButtonData = ISDBTModeParamStateFactory.enumRadioBW.BW_6_MHz;
             this.m_BW6.Click += new EventHandler( this.Key_Clicked );
             this.m_BW6.Position = 0;
 
@@ -65,7 +65,7 @@ namespace Agilent.SA.ISDBT
             this.m_BW7.LabelText1 = resources.GetString( "BW7MHzLabelText1" );
             this.m_BW7.Name = "7MHz";
             this.m_BW7.UserEnabled = true;
-            ( ( IOneOfNSelectionInfo ) this.m_BW7 ).ButtonData = ISDBTModeParamStateFactory.enumRadioBW.BW_7_MHz;
+            this.m_BW7.ButtonData = ISDBTModeParamStateFactory.enumRadioBW.BW_7_MHz;
             this.m_BW7.Click += new EventHandler( this.Key_Clicked );
             this.m_BW7.Position = 1;
 
@@ -77,7 +77,7 @@ namespace Agilent.SA.ISDBT
             this.m_BW8.LabelText1 = resources.GetString( "BW8MHzLabelText1" );
             this.m_BW8.Name = "8MHz";
             this.m_BW8.UserEnabled = true;
-            ( ( IOneOfNSelectionInfo ) this.m_BW8 ).ButtonData = ISDBTModeParamStateFactory.enumRadioBW.BW_8_MHz;
+            this.m_BW8.ButtonData = ISDBTModeParamStateFactory.enumRadioBW.BW_8_MHz;
             this.m_BW8.Click += new EventHandler( this.Key_Clicked );
             this.m_BW8.Position = 2;
 
@@ -132,7 +132,7 @@ namespace Agilent.SA.ISDBT
         {
             // Checked on each activation so a change of standard takes effect; ISDB-T covers 1
             // segment and 13 segment.
-            if (((object)((Keysight.SA.Data.IDataObject)_dataDictionary.SafeGet<Keysight.SA.Data.IEnumParameter>("Radio Std")).Value).Equals(ISDBTModeParamStateFactory.enumRadioStd.IsdbT)) //1 seg and 13 seg
+            if (_dataDictionary.SafeGet<Keysight.SA.Data.IEnumParameter>("Radio Std").Value.Equals(ISDBTModeParamStateFactory.enumRadioStd.IsdbT)) //1 seg and 13 seg
             {
                 m_BW6.Enabled = true;
                 m_BW7.Enabled = true;

@@ -44,7 +44,7 @@ namespace Agilent.SA.ISDBT
             // 
             this.m_Mode.ButtonStyle = OneOfNBranchStyle.Regular;
             this.m_Mode.LabelText1 = resources.GetString( "ModeLabelText1" );
-            ( ( IBranchInfo ) this.m_Mode ).BranchContext = new SoftPanelActivationInfo( typeof( FFTSizePanelInfo ) );
+            this.m_Mode.BranchContext = new SoftPanelActivationInfo( typeof( FFTSizePanelInfo ) );
             this.m_Mode.SelectedDataParameter = _dataDictionary.SafeGet<Keysight.SA.Data.IEnumParameter>( "Mode" );
             this.m_Mode.Position = 0;
             this.m_Mode.HelpContext = 40254;
@@ -54,7 +54,7 @@ namespace Agilent.SA.ISDBT
             //
             this.m_GuardInterval.ButtonStyle = OneOfNBranchStyle.Regular;
             this.m_GuardInterval.LabelText1 = resources.GetString( "GuardIntervalLabelText1" );
-            ( ( IBranchInfo ) this.m_GuardInterval ).BranchContext = new SoftPanelActivationInfo( typeof( GuardIntervalPanelInfo ) );
+            this.m_GuardInterval.BranchContext = new SoftPanelActivationInfo( typeof( GuardIntervalPanelInfo ) );
             this.m_GuardInterval.SelectedDataParameter = this._dataDictionary.SafeGet<Keysight.SA.Data.IEnumParameter>( "GI" );
             this.m_GuardInterval.Position = 1;
             this.m_GuardInterval.HelpContext = 40255;

@@ -137,7 +137,7 @@ namespace Agilent.SA.ISDBT
         private void OnActiveContext(object sender, EventArgs e)
         {
             //Clear ActiveTransmitter - FA use case only
-            ((Agilent.SA.AppCommon.SoftPanel)this.SoftPanel).CurrentActiveFunction = null;
+            this.SoftPanel.CurrentActiveFunction = null;
         }
         #endregion
   }

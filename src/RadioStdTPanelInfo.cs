@@ -76,9 +76,9 @@ namespace Agilent.SA.ISDBT
             m_PartialReception.LabelText2 = resManager.GetString("PartialReceptionLabelText2");
             m_PartialReception.UserEnabled = true;
             m_PartialReception.SelectedBooleanParameter =
-                    (Keysight.SA.Data.IBooleanParameter)_dataDictionary.SafeGet<Keysight.SA.Data.IBooleanParameter>("PartialReception");
-            m_PartialReception.AddElement("On", (object)true);
-            m_PartialReception.AddElement("Off", (object)false);
+                    _dataDictionary.SafeGet<Keysight.SA.Data.IBooleanParameter>("PartialReception");
+            m_PartialReception.AddElement("On", true);
+            m_PartialReception.AddElement("Off", false);
             m_PartialReception.Position = 0;
 
             m_PartialReception.HelpContext = (int)Agilent.SA.Help.HelpKeys.HID_ISDBT_RadioStd_T_PartialReception;

@@ -63,7 +63,7 @@ namespace Agilent.SA.ISDBT
             m_SegNum.ButtonStyle = OneOfNBranchStyle.Normal;
             m_SegNum.LabelText1 = resManager.GetString("SegNumLabelText1");
             m_SegNum.BranchContext = new SoftPanelActivationInfo(typeof(SegNumPanelInfo));
-            m_SegNum.SelectedDataParameter = (Keysight.SA.Data.IEnumParameter)m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("SegNumEnum");
+            m_SegNum.SelectedDataParameter = m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("SegNumEnum");
             m_SegNum.Position = 0;
             m_SegNum.HelpContext = (int)Agilent.SA.Help.HelpKeys.HID_ISDBT_RadioStd_TSB_SegNum;
 
@@ -91,7 +91,7 @@ namespace Agilent.SA.ISDBT
             m_CenterSubChan.LabelText2 = resManager.GetString("CenterSubChanLabelText2");
             m_CenterSubChan.UserEnabled = true;
             m_CenterSubChan.SelectedDataParameter =
-                (Keysight.SA.Data.IIntParameter)m_data.SafeGet<Keysight.SA.Data.IIntParameter>("Center Sub-channel");
+                m_data.SafeGet<Keysight.SA.Data.IIntParameter>("Center Sub-channel");
             m_CenterSubChan.Position = 3;
             m_CenterSubChan.HelpContext = (int)Agilent.SA.Help.HelpKeys.HID_ISDBT_RadioStd_TSB_CenterSubChannel;
 

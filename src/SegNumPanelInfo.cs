@@ -66,7 +66,7 @@ namespace Agilent.SA.ISDBT
                             new IOneOfNSelectionInfo[] { m_1seg, m_3seg });
             // Binds the pair as a one-of-N group, so only the key matching the current SegNumEnum
             // value shows as selected.
-            info.BindParameter = (Keysight.SA.Data.IEnumParameter)m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("SegNumEnum");
+            info.BindParameter = m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("SegNumEnum");
 
             OneOfNInfoListCollection.Add(info);
 
