@@ -52,7 +52,7 @@ namespace Agilent.SA.ISDBT
         private void InitializeLayerAPanel()
         {
             // set up context-sensitive help for IF LayerA 
-            this.HelpContext = 40257;
+            this.HelpContext = (int)Agilent.SA.Help.HelpKeys.HID_ISDBT_RadioStd_T_LayerA;
 
             // Create control objects - ActiveFunction and OneOfNBranch button
             m_LayerASegCount = SoftKeyInfoFactory.CreateInstance<IActiveFunctionSoftKeyInfo>(m_LayerASegCount);

@@ -30,7 +30,7 @@ namespace Agilent.SA.ISDBT
 
         private void InitializeLayerBPanel()
         {
-            this.HelpContext = 40260;
+            this.HelpContext = (int)Agilent.SA.Help.HelpKeys.HID_ISDBT_RadioStd_T_LayerB;
             this.m_LayerBSegCount = SoftKeyInfoFactory.CreateInstance(m_LayerBSegCount);
             this.m_LayerBModType = SoftKeyInfoFactory.CreateInstance(m_LayerBModType);
 

@@ -52,7 +52,7 @@ namespace Agilent.SA.ISDBT
         private void InitializeLayerBPanel()
         {
             // set up context-sensitive help for IF LayerBTsb 
-            this.HelpContext = 40295;
+            this.HelpContext = (int)Agilent.SA.Help.HelpKeys.HID_ISDBT_RadioStd_TSB_LayerB;
 
             // Create control objects - ActiveFunction and OneOfNBranch button
             m_LayerBSegCount = SoftKeyInfoFactory.CreateInstance<IActiveFunctionSoftKeyInfo>(m_LayerBSegCount);

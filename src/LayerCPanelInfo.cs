@@ -30,7 +30,7 @@ namespace Agilent.SA.ISDBT
 
         private void InitializeLayerCPanel()
         {
-            this.HelpContext = 40263;
+            this.HelpContext = (int)Agilent.SA.Help.HelpKeys.HID_ISDBT_RadioStd_T_LayerC;
 			// The factory is handed the still unassigned field, so it receives null here.
 			this.m_LayerCSegCount = SoftKeyInfoFactory.CreateInstance(m_LayerCSegCount);
             this.m_LayerCModType = SoftKeyInfoFactory.CreateInstance(m_LayerCModType);

@@ -34,7 +34,7 @@ namespace Agilent.SA.ISDBT
             ResourceManager resources =
                 new ResourceManager( typeof( ModeSetupPanelInfo ) );
 
-            this.HelpContext = 40298;
+            this.HelpContext = (int)Agilent.SA.Help.HelpKeys.HID_ISDBT_CommonSetup;
 
             this.m_Mode = SoftKeyInfoFactory.CreateInstance( m_Mode );
             this.m_GuardInterval = SoftKeyInfoFactory.CreateInstance( m_GuardInterval );

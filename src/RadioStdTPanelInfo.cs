@@ -213,7 +213,7 @@ namespace Agilent.SA.ISDBT
         }
 
         /// <summary>
-        /// Builds the layer key label, e.g. count 13 and mod type 3 give "[13 Seg,64QAM]".
+        /// Builds the layer key label, e.g. count 13 and mod type QAM64 give "[13 Seg,64QAM]".
         /// </summary>
         private string getLayerIndirectText(string LayerSegCountKey, string LayerModTypeKey)
         {
@@ -223,14 +223,14 @@ namespace Agilent.SA.ISDBT
             int iLayerModType = (int)m_data.SafeGet<Keysight.SA.Data.IEnumParameter>(LayerModTypeKey).Value;
             switch (iLayerModType)
             {
-                case 2:
+                case (int)ISDBTModeParamStateFactory.enumModType.QAM16:
                     OutputString = OutputString + "16QAM]";
                     break;
-                case 3:
+                case (int)ISDBTModeParamStateFactory.enumModType.QAM64:
                     OutputString = OutputString + "64QAM]";
                     break;
-                // Any value other than 2 or 3, including unknown ones, is shown as QPSK.
-                case 1:
+                // Any value other than 16QAM or 64QAM, including unknown ones, is shown as QPSK.
+                case (int)ISDBTModeParamStateFactory.enumModType.QPSK:
                 default:
                     OutputString = OutputString + "QPSK]";
                     break;

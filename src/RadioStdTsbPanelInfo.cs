@@ -120,10 +120,10 @@ namespace Agilent.SA.ISDBT
             m_LayerBModType.ValueChanged += OnLayerSegCountorModTypeValueChanged;
 
 
-            // Layer B is disabled when SegNumEnum is 1 and enabled otherwise; this is only checked
+            // Layer B is disabled when SegNumEnum is Seg1 and enabled otherwise; this is only checked
             // on connect, not when SegNumEnum changes.
             if ((int)m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("SegNumEnum").Value
-                == 1)
+                == (int)ISDBTModeParamStateFactory.enumSegNum.Seg1)
             {
                 this.m_LayerB.Enabled = false;
             }
@@ -156,7 +156,7 @@ namespace Agilent.SA.ISDBT
         }
 
         /// <summary>
-        /// Same label format as the ISDB-T panel, e.g. count 1 and mod type 2 give "[1 Seg,16QAM]".
+        /// Same label format as the ISDB-T panel, e.g. count 1 and mod type QAM16 give "[1 Seg,16QAM]".
         /// </summary>
         private string getLayerIndirectText(string LayerSegCountKey, string LayerModTypeKey)
         {
@@ -166,14 +166,14 @@ namespace Agilent.SA.ISDBT
             int iLayerModType = (int)m_data.SafeGet<Keysight.SA.Data.IEnumParameter>(LayerModTypeKey).Value;
             switch (iLayerModType)
             {
-                case 2:
+                case (int)ISDBTModeParamStateFactory.enumModType.QAM16:
                     OutputString = OutputString + "16QAM]";
                     break;
-                case 3:
+                case (int)ISDBTModeParamStateFactory.enumModType.QAM64:
                     OutputString = OutputString + "64QAM]";
                     break;
-                // Values other than 2 or 3 fall back to QPSK.
-                case 1:
+                // Values other than 16QAM or 64QAM fall back to QPSK.
+                case (int)ISDBTModeParamStateFactory.enumModType.QPSK:
                 default:
                     OutputString = OutputString + "QPSK]";
                     break;
