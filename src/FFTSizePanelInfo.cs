@@ -104,13 +104,13 @@ namespace Agilent.SA.ISDBT
             m_8k.Position = 2;
 
             //Build the othe of n and bind with the parameter
-            OneOfNInfoList oneOfN2KInfoList = new OneOfNInfoList(this.m_2k, this.m_4k, this.m_8k);
+            OneOfNInfoList oneOfNFFTSizeInfoList = new OneOfNInfoList(this.m_2k, this.m_4k, this.m_8k);
             // Binding ties the three keys to one enum parameter so that exactly one key shows as
             // selected.
-            oneOfN2KInfoList.BindParameter = (m_data.SafeGet<IEnumParameter>("Mode"));
+            oneOfNFFTSizeInfoList.BindParameter = (m_data.SafeGet<IEnumParameter>("Mode"));
             // Registering the list lets the panel keep the selected key in step with the parameter
             // value.
-            this.OneOfNInfoListCollection.Add(oneOfN2KInfoList);
+            this.OneOfNInfoListCollection.Add(oneOfNFFTSizeInfoList);
 
             // add the controls
             this.Add(this.m_2k);

@@ -115,12 +115,12 @@ namespace Agilent.SA.ISDBT
             m_GI32.Position = 3;
 
             //Build the othe of n and bind with the parameter
-            OneOfNInfoList oneOfN4GIInfoList = new OneOfNInfoList(this.m_GI4, this.m_GI8, this.m_GI16, this.m_GI32);
+            OneOfNInfoList oneOfNGIInfoList = new OneOfNInfoList(this.m_GI4, this.m_GI8, this.m_GI16, this.m_GI32);
             // A single enum parameter backs all four keys, so only one guard interval can be
             // active at a time.
-            oneOfN4GIInfoList.BindParameter = (m_data.SafeGet<IEnumParameter>("GI"));
+            oneOfNGIInfoList.BindParameter = (m_data.SafeGet<IEnumParameter>("GI"));
             // Without this registration the selected key would not follow the parameter value.
-            this.OneOfNInfoListCollection.Add(oneOfN4GIInfoList);
+            this.OneOfNInfoListCollection.Add(oneOfNGIInfoList);
 
             // add the controls
             this.Add(this.m_GI4);

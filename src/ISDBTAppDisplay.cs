@@ -16,8 +16,8 @@ namespace Agilent.SA.ISDBT
     public class ISDBTAppDisplay : ApplicationView
     {
         private System.ComponentModel.Container components = null;
-        private ISDBExportPanel m_dvbExportPanel;
-        private ISDBImportPanel m_dvbImportPanel;
+        private ISDBExportPanel m_exportPanel;
+        private ISDBImportPanel m_importPanel;
         private DataSourcePanel m_dataSourcePanel;
 
         public ISDBTAppDisplay()
@@ -47,14 +47,14 @@ namespace Agilent.SA.ISDBT
         private void AddSaveRecallStuff()
         {
             ISaveRecallUI saveRecallUI = (ISaveRecallUI)InstrumentServiceProvider.GetService<ISaveRecallService>();
-            m_dvbExportPanel = new ISDBExportPanel(this.DataDictionary, this.Application);
-            saveRecallUI.Register(SaveRecallPanelType.Export, _application.Name, m_dvbExportPanel);
+            m_exportPanel = new ISDBExportPanel(this.DataDictionary, this.Application);
+            saveRecallUI.Register(SaveRecallPanelType.Export, _application.Name, m_exportPanel);
 
-            m_dvbImportPanel = new ISDBImportPanel(this.DataDictionary, this.Application);
-            saveRecallUI.Register(SaveRecallPanelType.Import, _application.Name, m_dvbImportPanel);
+            m_importPanel = new ISDBImportPanel(this.DataDictionary, this.Application);
+            saveRecallUI.Register(SaveRecallPanelType.Import, _application.Name, m_importPanel);
 
-            m_dvbExportPanel.ActiveContext += OnExportPanelActiveContext;
-            m_dvbImportPanel.ActiveContext += OnImportPanelActiveContext;
+            m_exportPanel.ActiveContext += OnExportPanelActiveContext;
+            m_importPanel.ActiveContext += OnImportPanelActiveContext;
         }
 
         private void InitializeDataSource(IApplication theApp)
@@ -239,11 +239,11 @@ namespace Agilent.SA.ISDBT
         {
             // Help context numbers link each key to its help page; the export and import keys
             // carry separate ids.
-            m_dvbExportPanel.CaptureBufferBtn.HelpContext = 40269;
-            m_dvbImportPanel.CaptureBufferBtn.HelpContext = 40270;
-            m_dvbExportPanel.MeasResultHelpMapID = 40268;
-            m_dvbExportPanel.ChanPlanBtn.HelpContext = 40290;
-            m_dvbImportPanel.ChanPlanBtn.HelpContext = 40289;
+            m_exportPanel.CaptureBufferBtn.HelpContext = 40269;
+            m_importPanel.CaptureBufferBtn.HelpContext = 40270;
+            m_exportPanel.MeasResultHelpMapID = 40268;
+            m_exportPanel.ChanPlanBtn.HelpContext = 40290;
+            m_importPanel.ChanPlanBtn.HelpContext = 40289;
             m_dataSourcePanel.HelpContext = 3095;
             m_dataSourcePanel.InputsButton.HelpContext = 3096;
             m_dataSourcePanel.CaptureBufferButton.HelpContext = 3097;

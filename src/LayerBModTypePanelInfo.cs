@@ -81,27 +81,27 @@ namespace Agilent.SA.ISDBT
 
 			// Grouping the three keys makes the highlighted key follow the bound enum value, so
 			// only one is selected at a time.
-			OneOfNInfoList m_useDetectorNofN = 
+			OneOfNInfoList modTypeOneOfN = 
                 new OneOfNInfoList( new IOneOfNSelectionInfo[] {
                     m_QPSK,
                     m_QAM16,
                     m_QAM64
                     });
-            // Bind UseDetectorOneOfN list
+            // Bind the Mod Type list
             if (m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("Radio Std").Value.Equals(ISDBTModeParamStateFactory.enumRadioStd.IsdbT)) //1 seg and 13 seg
             {
                 // ISDB-T covers both the 1 segment and 13 segment forms and uses the plain layer B
                 // parameter.
-                m_useDetectorNofN.BindParameter = m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("Layer B Mod Type");
+                modTypeOneOfN.BindParameter = m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("Layer B Mod Type");
             }
             else //TSB
             {
                 // Any other standard falls here and writes to the TSB parameter, so both standards
                 // keep their own value.
-                m_useDetectorNofN.BindParameter = m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("Layer B Mod Type Tsb");
+                modTypeOneOfN.BindParameter = m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("Layer B Mod Type Tsb");
             }
             // The list must be registered with the panel or the binding has no effect.
-            this.OneOfNInfoListCollection.Add(m_useDetectorNofN);
+            this.OneOfNInfoListCollection.Add(modTypeOneOfN);
 
             this.Add(m_QPSK);
             this.Add(m_QAM16);

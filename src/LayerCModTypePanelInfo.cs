@@ -81,16 +81,16 @@ namespace Agilent.SA.ISDBT
 
 			// Grouping the keys ties the highlighted key to the enum value so only one is selected
 			// at a time.
-			OneOfNInfoList m_useDetectorNofN = 
+			OneOfNInfoList modTypeOneOfN = 
                 new OneOfNInfoList( new IOneOfNSelectionInfo[] {
                     m_QPSK,
                     m_QAM16,
                     m_QAM64
                     });
             // Bind Mod Type 
-            m_useDetectorNofN.BindParameter = m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("Layer C Mod Type");
+            modTypeOneOfN.BindParameter = m_data.SafeGet<Keysight.SA.Data.IEnumParameter>("Layer C Mod Type");
 			// Without this registration the list is not bound to the panel.
-			this.OneOfNInfoListCollection.Add(m_useDetectorNofN);
+			this.OneOfNInfoListCollection.Add(modTypeOneOfN);
 
 			this.Add(m_QPSK);
             this.Add(m_QAM16);

@@ -93,14 +93,14 @@ namespace Agilent.SA.ISDBT
 
         private void BindData()
         {
-            OneOfNInfoList useDetectorOneOfN =
+            OneOfNInfoList bandwidthOneOfN =
                 new OneOfNInfoList( new IOneOfNSelectionInfo[] {
                     this.m_BW6,
                     this.m_BW7,
                     this.m_BW8 } );
             // One enum parameter holds the bandwidth; the selected key follows its value.
-            useDetectorOneOfN.BindParameter = _dataDictionary.SafeGet<Keysight.SA.Data.IEnumParameter>( "Radio BW" );
-            this.OneOfNInfoListCollection.Add( useDetectorOneOfN );
+            bandwidthOneOfN.BindParameter = _dataDictionary.SafeGet<Keysight.SA.Data.IEnumParameter>( "Radio BW" );
+            this.OneOfNInfoListCollection.Add( bandwidthOneOfN );
         }
 
         #endregion
