@@ -113,7 +113,7 @@ namespace Agilent.SA.ISDBT
         protected override void ConnectEvents()
         {
             base.ConnectEvents();
-            //Change ModType indirect text when it changes
+            //Change the layer indirect texts when a segment count or ModType changes
             m_LayerASegCount.ValueChanged += OnLayerSegCountorModTypeValueChanged;
             m_LayerBSegCount.ValueChanged += OnLayerSegCountorModTypeValueChanged;
             m_LayerAModType.ValueChanged += OnLayerSegCountorModTypeValueChanged;
